@@ -1,11 +1,13 @@
 using System;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
+using System.Linq;
 using System.Reflection;
 using System.Security.Permissions;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
+using TVGameLauncherGUI.Properties;
 
 namespace TVGameLauncherGUI
 {
@@ -97,6 +99,23 @@ namespace TVGameLauncherGUI
             DragGrid.Width = e.NewSize.Width;
         }
         
+        /// <summary>
+        /// Selects the displays kept in the settings; a selection list has no bindable selection.
+        /// </summary>
+        private void DarkenDisplays_Loaded(object sender, RoutedEventArgs e)
+        {
+            var chosen = Settings.Default.DarkenDisplays;
+            foreach (var display in DarkenDisplaysList.Items.Cast<DisplayDevice>().Where(d => chosen != null && chosen.Contains(d.Name)))
+            {
+                DarkenDisplaysList.SelectedItems.Add(display);
+            }
+        }
+
+        private void DarkenDisplays_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            Settings.Default.DarkenDisplays = DarkenDisplaysList.SelectedItems.Cast<DisplayDevice>().Select(d => d.Name).ToList();
+        }
+
         private void CreateTvShortcut_Drop(object sender, DragEventArgs e)
         {
             ((MainWindowViewModel) DataContext).CreateShortcut(e.Data);
