@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using TVGameLauncherGUI.Interop.InternetShortcut;
 using TVGameLauncherGUI.Interop.ShellLink;
 
@@ -88,8 +89,7 @@ using TVGameLauncherGUI.Interop.ShellLink;
                 path = shellShortcut.Path;
                 args = shellShortcut.Arguments;
                 workingDir = shellShortcut.WorkingDirectory;
-                // A trailing backslash would escape the closing quote when the path is written
-                // inside "-w \"...\"", so it is stripped.
+                // The working directory is kept without a trailing backslash.
                 workingDir = workingDir == null ? null : workingDir.TrimEnd('\\');
 
                 return ShellShortcutInfo.FromShellShortcut(shellShortcut);
@@ -146,16 +146,16 @@ using TVGameLauncherGUI.Interop.ShellLink;
         private string GenerateExecutionArgs(string path, string args, string workingDir)
         {
             var sb = new StringBuilder();
-            // Values are wrapped in quotes without escaping, so a value that holds a quote
-            // character breaks the command line.
+            // The arguments and the working directory may hold quotes or end with a backslash, so
+            // Quote escapes them; the other values are wrapped in plain quotes.
             sb.AppendFormat("-e \"{0}\"", path);
             if (!string.IsNullOrEmpty(args))
             {
-                sb.AppendFormat(" -a \"{0}\"", args);
+                sb.AppendFormat(" -a {0}", Quote(args));
             }
             if (!string.IsNullOrEmpty(workingDir))
             {
-                sb.AppendFormat(" -w \"{0}\"", workingDir);
+                sb.AppendFormat(" -w {0}", Quote(workingDir));
             }
 
             AddSharedArgs(sb);
@@ -169,11 +169,21 @@ using TVGameLauncherGUI.Interop.ShellLink;
             sb.AppendFormat(" -e \"{0}\"", executable);
             if (!string.IsNullOrEmpty(workingDir))
             {
-                sb.AppendFormat(" -w \"{0}\"", workingDir);
+                sb.AppendFormat(" -w {0}", Quote(workingDir));
             }
 
             AddSharedArgs(sb);
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// Wraps a value in quotes for the launcher's command line, which is split by Windows'
+        /// rules: a quote inside is escaped, and the backslashes before it or before the closing
+        /// quote are doubled.
+        /// </summary>
+        private static string Quote(string value)
+        {
+            return "\"" + Regex.Replace(Regex.Replace(value, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\"";
         }
 
         /// <summary>

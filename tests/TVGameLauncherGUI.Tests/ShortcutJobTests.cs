@@ -33,7 +33,7 @@ namespace TVGameLauncherGUI.Tests
             new ShellShortcut(lnk)
                 {
                     Path = @"C:\Games\Game\game.exe",
-                    Arguments = "-windowed",
+                    Arguments = @"-windowed -config ""C:\Games\Game\game.cfg""",
                     WorkingDirectory = @"C:\Games\Game\",
                     IconPath = @"C:\Games\Game\game.ico",
                     IconIndex = 2,
@@ -44,7 +44,7 @@ namespace TVGameLauncherGUI.Tests
 
             Assert.Equal(LauncherPath, made.Path);
             Assert.Equal(Path.GetDirectoryName(LauncherPath), made.WorkingDirectory);
-            Assert.Equal(@"-e ""C:\Games\Game\game.exe"" -a ""-windowed"" -w ""C:\Games\Game""" + SettingsFlags, made.Arguments);
+            Assert.Equal(@"-e ""C:\Games\Game\game.exe"" -a ""-windowed -config \""C:\Games\Game\game.cfg\"""" -w ""C:\Games\Game""" + SettingsFlags, made.Arguments);
             Assert.Equal(@"C:\Games\Game\game.ico", made.IconPath);
             Assert.Equal(2, made.IconIndex);
             Assert.Equal("The game", made.Description);
