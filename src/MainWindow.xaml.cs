@@ -51,20 +51,18 @@ namespace TVGameLauncherGUI
             const string textOptionsFullName = "System.Windows.Media.TextOptions";
             const string setTextFormattingMode = "SetTextFormattingMode";
 
-            // This looks up the TextFormattingMode enum itself, so the variable name does not
-            // match its content.
-            var textOptionsType = typeof(UIElement).Assembly.GetType(textFormattingModeFullName);
-            if (textOptionsType == null)
+            var textFormattingModeType = typeof(UIElement).Assembly.GetType(textFormattingModeFullName);
+            if (textFormattingModeType == null)
             {
                 Trace.TraceWarning("Could not set text formatting: type '{0}' not found", textFormattingModeFullName);
                 return;
             }
 
-            object val;
+            object mode;
             try
             {
                 // "Display" mode gives sharper small text than the default "Ideal" mode.
-                val = Enum.Parse(textOptionsType, "Display");
+                mode = Enum.Parse(textFormattingModeType, "Display");
 
             }
             catch (ArgumentException e)
@@ -73,15 +71,15 @@ namespace TVGameLauncherGUI
                 return;
             }
 
-            var setMethodType = typeof(FrameworkElement).Assembly.GetType(textOptionsFullName);
+            var textOptionsType = typeof(FrameworkElement).Assembly.GetType(textOptionsFullName);
 
-            if (setMethodType == null)
+            if (textOptionsType == null)
             {
                 Trace.TraceWarning("Could not set text formatting: type '{0}' not found", textOptionsFullName);
                 return;
             }
 
-            var setter = setMethodType.GetMethod(setTextFormattingMode, BindingFlags.Public | BindingFlags.Static);
+            var setter = textOptionsType.GetMethod(setTextFormattingMode, BindingFlags.Public | BindingFlags.Static);
             if (setter == null)
             {
                 Trace.TraceWarning("Could not set text formatting: method '{0}' not found", setTextFormattingMode);
@@ -89,7 +87,7 @@ namespace TVGameLauncherGUI
             }
 
             // The static setter takes the element first and the mode second.
-            setter.Invoke(null, new[] {this, val});
+            setter.Invoke(null, new[] {this, mode});
             Trace.TraceInformation("Successfully set text formatting");
         }
 
