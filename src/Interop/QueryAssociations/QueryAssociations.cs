@@ -13,7 +13,7 @@ namespace TVGameLauncherGUI.Interop.QueryAssociations
         /// what Windows reports for unknown types. Returns empty if that lookup fails.
         /// </summary>
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
-        private static string GetUnkownHandler()
+        private static string GetUnknownHandler()
         {
             try
             {
@@ -30,7 +30,7 @@ namespace TVGameLauncherGUI.Interop.QueryAssociations
         /// Evaluated once when the type initializes; every later executable lookup is compared
         /// against it.
         /// </summary>
-        private static readonly string s_unknownHandler = GetUnkownHandler();
+        private static readonly string s_unknownHandler = GetUnknownHandler();
 
         /// <summary>
         /// Returns null when the extension resolves to the same executable as an unregistered one,
