@@ -17,8 +17,7 @@ namespace TVGameLauncherGUI.Interop.MMDevices
                 throw new System.ArgumentOutOfRangeException("index");
             }
 
-            var policyConfigClient = new CPolicyConfigVistaClient();
-            var policyConfig = (IPolicyConfigVista)policyConfigClient;
+            var policyConfig = (IPolicyConfigVista)new CPolicyConfigVistaClient();
             // Only the console role changes; the other roles keep their current defaults.
             policyConfig.SetDefaultEndpoint(endpointToSet.Id, ERole.eConsole);
         }
