@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 using TVGameLauncherGUI.Interop.InternetShortcut;
 using TVGameLauncherGUI.Interop.ShellLink;
 
-    namespace TVGameLauncherGUI
+namespace TVGameLauncherGUI
 {
     /// <summary>
     /// Builds .lnk files that start TVGameLauncher.exe with command-line flags instead of the game
